@@ -218,7 +218,7 @@ namespace MITETOR
 			try
 			{
 				// Starts the application log. Every catch block in this form writes to it.
-				Logger.Init("Log", "MAIN", 30, WELVOBEX.Loggers.eLogMode.ELM_HourCycle);
+				Logger.Init("Log", "MAIN", 30, WELVOBEX.Loggers.eLogMode.HOUR);
 
 				this.Load += new EventHandler(frmMain_Load);
 				this.FormClosed += new FormClosedEventHandler(frmMain_FormClosed);
@@ -297,6 +297,9 @@ namespace MITETOR
 		{
 			try
 			{
+				// Mono's Application.Exit raises FormClosing only; Close also raises FormClosed,
+				// which stops both links.
+				this.Close();
 				Application.Exit();
 			}
 			catch (Exception ex)

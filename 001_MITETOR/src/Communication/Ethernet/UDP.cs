@@ -28,6 +28,8 @@ namespace MITETOR.Communication.Ethernet
                 // an ephemeral port rather than a fixed one.
                 this.clientPoint = new IPEndPoint(IPAddress.Any, 0);
                 this.mSocket = new UdpClient(this.clientPoint);
+                // The queries go to each subnet's broadcast address.
+                this.mSocket.EnableBroadcast = true;
 
                 // A receive thread from an earlier Start is reused, and it keeps reading the
                 // previous socket, not the one just created.
