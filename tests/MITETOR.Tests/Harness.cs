@@ -28,17 +28,24 @@ namespace MITETOR.Tests
 
 		public App()
 		{
-			// frmMain opens the "MAIN" log once per process; each test's window opens it anew.
+			CloseLog();
+			Stand.Server.Device = new DeviceServer.Device();
+			this.Form = new frmMain();
+			this.Form.Show();
+			Pump(100);
+		}
+
+		/// <summary>
+		/// frmMain opens the "MAIN" log once per process; this closes it so a new window opens it
+		/// anew.
+		/// </summary>
+		public static void CloseLog()
+		{
 			if (Field(typeof(Loggers), null, "mHsLoggers") != null && Loggers.GetLogger("MAIN") != null)
 			{
 				Loggers.GetLogger("MAIN").Close();
 			}
 			typeof(Loggers).GetField("mHsLoggers", ANY).SetValue(null, null);
-
-			Stand.Server.Device = new DeviceServer.Device();
-			this.Form = new frmMain();
-			this.Form.Show();
-			Pump(100);
 		}
 
 		public static object Field(Type pType, object pTarget, string pName)

@@ -23,9 +23,9 @@ namespace MITETOR.Tests
 		[Fact]
 		public void Start_ShowsTheWindowAndOpensTheLog()
 		{
+			App.CloseLog();
 			if (File.Exists(Today))
 			{
-				using (new App()) { }
 				File.Delete(Today);
 			}
 			using (App lApp = new App())
