@@ -62,30 +62,13 @@ namespace MITETOR.Utils
         /// </summary>
         public static void SetText(this ToolStripItem pItem, string pText)
         {
-            ToolStrip lOwner = pItem.Owner;
-            if (lOwner == null)
-            {
-                pItem.Text = pText;
-            }
-            else
-            {
-                Run(lOwner, delegate { pItem.Text = pText; });
-            }
+            Run(pItem.Owner, delegate { pItem.Text = pText; });
         }
 
-        public static DialogResult ShowMessageBox(IWin32Window pOwner, string pText, string pCaption, MessageBoxButtons pButtons, MessageBoxIcon pIcon, MessageBoxDefaultButton pDefaultButton)
+        public static DialogResult ShowMessageBox(Control pOwner, string pText, string pCaption, MessageBoxButtons pButtons, MessageBoxIcon pIcon, MessageBoxDefaultButton pDefaultButton)
         {
             DialogResult lResult = DialogResult.None;
-            MethodInvoker lShow = delegate { lResult = MessageBox.Show(pOwner, pText, pCaption, pButtons, pIcon, pDefaultButton); };
-            Control lControl = pOwner as Control;
-            if (lControl == null)
-            {
-                lShow();
-            }
-            else
-            {
-                Run(lControl, lShow);
-            }
+            Run(pOwner, delegate { lResult = MessageBox.Show(pOwner, pText, pCaption, pButtons, pIcon, pDefaultButton); });
             return lResult;
         }
 
