@@ -467,10 +467,10 @@ namespace MITETOR
 			try
 			{
 				// This socket also receives the broadcast it sent itself. A packet whose text
-				// equals the last query sent is that echo and is ignored.
+				// equals the last query sent, line ending aside, is that echo and is ignored.
 				string tmpData = Encoding.Default.GetString(pData, 0, pData.Length);
 
-				if (tmpData == this.SendDataFind_Latest)
+				if (tmpData.Trim() == this.SendDataFind_Latest.Trim())
 				{
 					return;
 				}
@@ -585,7 +585,8 @@ namespace MITETOR
 				this.trvIP.ExpandAll();
 
 				// The query is sent both with and without a line ending. The second send replaces
-				// SendDataFind_Latest, so only the echo of the plain "WhoAreYou" is filtered out.
+				// SendDataFind_Latest; the echo filter ignores the line ending, so both echoes are
+				// filtered out.
 				SendData_FindDS("WhoAreYou\r\n");
 				SendData_FindDS("WhoAreYou");
 			}
@@ -643,7 +644,8 @@ namespace MITETOR
 						{
 							sRecVal = sr.ReadLine();
 
-							if (sRecVal != "")
+							// ReadLine gives null for an empty file.
+							if (!string.IsNullOrEmpty(sRecVal))
 							{
 								// Fields are upper-cased to match the combo items, which are all
 								// upper case, such as "NONE" and "RS232".
@@ -699,13 +701,14 @@ namespace MITETOR
 						{
 							string tmpString = "";
 
-							tmpString = dr.Cells[0].Value.ToString();
+							tmpString = Convert.ToString(dr.Cells[0].Value);
 
-							// Writes columns 0 to 9 separated by commas. Connection Information
-							// (column 10) is not saved, so an imported file fills ten columns.
+							// Writes columns 0 to 9 separated by commas, an empty cell as an empty
+							// field. Connection Information (column 10) is not saved, so an imported
+							// file fills ten columns.
 							for (int loop = 1; loop <= 9; loop++)
 							{
-								tmpString = tmpString + "," + dr.Cells[loop].Value.ToString();
+								tmpString = tmpString + "," + Convert.ToString(dr.Cells[loop].Value);
 							}
 
 							sw.WriteLine(tmpString);
@@ -741,8 +744,14 @@ namespace MITETOR
 				this.Cursor = Cursors.WaitCursor;
 				// Apply fills the queue with "set ..." commands, and "sv" is added last so it is
 				// sent after every setting. Only the first command is sent here. The rest are sent
-				// one per reply from _CommunicationConsole_OnRecvedBytes.
+				// one per reply from _CommunicationConsole_OnRecvedBytes. Apply leaves the queue
+				// empty when a grid value is missing, and then nothing is sent or saved.
 				Apply();
+				if (_SendMessage.Count == 0)
+				{
+					this.Cursor = Cursors.Default;
+					return;
+				}
 				_SendMessage.Enqueue("sv");
 				this.SendData_Console(this._SendMessage.Dequeue());
 			}
@@ -882,6 +891,14 @@ namespace MITETOR
 		{
 			try
 			{
+				// Replies come on the link's own thread. The handler runs on the UI thread, the
+				// only one that touches the reply buffer, the send queue and the settings view.
+				if (this.InvokeRequired)
+				{
+					this.Invoke((MethodInvoker)delegate { _CommunicationConsole_OnRecvedBytes(sender, pData); });
+					return;
+				}
+
 				string origin = Encoding.Default.GetString(pData);
 
 				AddLog(txtTerminal, origin, Color.White.ToArgb());
@@ -911,8 +928,7 @@ namespace MITETOR
 						// restoring it again.
 						if (this.SendDataConsole_Latest == "sv")
 						{
-							// This callback can come from the communication object's own thread,
-							// so the cursor change is marshalled onto the UI thread.
+							// The handler is already on the UI thread here (see its top).
 							if (InvokeRequired)
 							{
 								this.Invoke((MethodInvoker)delegate
@@ -1711,6 +1727,8 @@ namespace MITETOR
 			}
 			catch (Exception ex)
 			{
+				// The queue is emptied, so no part of the settings is sent and saved.
+				_SendMessage.Clear();
 				Logger.Write(ex);
 			}
 		}

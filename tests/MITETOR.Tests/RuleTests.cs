@@ -181,6 +181,8 @@ namespace MITETOR.Tests
 			List<string> lReplies = new List<string>();
 			lDiscovery.OnRecvedBytes += (s, d) => lReplies.Add(Encoding.ASCII.GetString(d));
 			lDiscovery.Start();
+			// Started again, it must hear on the new socket, which the query below goes out on.
+			lDiscovery.Start();
 			try
 			{
 				byte[] lQuery = Encoding.ASCII.GetBytes("WhoAreYou");

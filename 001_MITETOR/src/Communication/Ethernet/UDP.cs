@@ -24,6 +24,11 @@ namespace MITETOR.Communication.Ethernet
         {
             try
             {
+                // A socket from an earlier Start is closed, which ends the receive thread reading it.
+                if (this.mSocket != null)
+                {
+                    this.mSocket.Close();
+                }
                 // Binds to any local address on a port the system picks, so replies come back to
                 // an ephemeral port rather than a fixed one.
                 this.clientPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -31,13 +36,10 @@ namespace MITETOR.Communication.Ethernet
                 // The queries go to each subnet's broadcast address.
                 this.mSocket.EnableBroadcast = true;
 
-                // A receive thread from an earlier Start is reused, and it keeps reading the
-                // previous socket, not the one just created.
-                if (this.mThdDataBring == null)
-                {
-                    this.mThdDataBring = new Thread(new ThreadStart(this.DataRecving));
-                    this.mThdDataBring.Start();
-                }
+                // Each Start gets its own receive thread, which reads the socket just created.
+                UdpClient lSocket = this.mSocket;
+                this.mThdDataBring = new Thread(() => this.DataRecving(lSocket));
+                this.mThdDataBring.Start();
 
                 if (this.OnConnected != null)
                 {
@@ -65,14 +67,16 @@ namespace MITETOR.Communication.Ethernet
                 this.RxBufferSize = (int)((object[])parms)[3];
                 this.Sleep = (int)((object[])parms)[4];
 
+                if (this.mSocket != null)
+                {
+                    this.mSocket.Close();
+                }
                 this.clientPoint = new IPEndPoint(IPAddress.Any, 0);
                 this.mSocket = new UdpClient(this.clientPoint);
 
-                if (this.mThdDataBring == null)
-                {
-                    this.mThdDataBring = new Thread(new ThreadStart(this.DataRecving));
-                    this.mThdDataBring.Start();
-                }
+                UdpClient lSocket = this.mSocket;
+                this.mThdDataBring = new Thread(() => this.DataRecving(lSocket));
+                this.mThdDataBring.Start();
 
                 if (this.OnConnected != null)
                 {
@@ -84,7 +88,7 @@ namespace MITETOR.Communication.Ethernet
                 throw e;
             }
         }
-        private void DataRecving()
+        private void DataRecving(UdpClient pSocket)
         {
             while (true)
             {
@@ -93,7 +97,7 @@ namespace MITETOR.Communication.Ethernet
                     // Blocks until a datagram arrives and overwrites clientPoint with the sender's
                     // address, so after the first receive clientPoint no longer holds the Any/0
                     // bind endpoint.
-                    byte[] bytes = this.mSocket.Receive(ref this.clientPoint);
+                    byte[] bytes = pSocket.Receive(ref this.clientPoint);
                     if (this.OnRecvedBytes != null)
                     {
                         Console.WriteLine(this.clientPoint.Address.ToString());
@@ -102,12 +106,16 @@ namespace MITETOR.Communication.Ethernet
                 }
                 catch (Exception e)
                 {
-                    // Any receive failure, including the one caused by Stop closing the socket,
-                    // ends the loop: the socket is closed, the thread reference cleared so a later
-                    // Start creates a new thread, and OnDisConnected raised once.
+                    // Any receive failure, including the one caused by Stop or a later Start
+                    // closing the socket, ends the loop: this thread's socket is closed, the thread
+                    // reference cleared unless a later Start has replaced it, and OnDisConnected
+                    // raised once.
                     Console.WriteLine(e.ToString());
-                    this.mSocket.Close();
-                    this.mThdDataBring = null;
+                    pSocket.Close();
+                    if (this.mThdDataBring == Thread.CurrentThread)
+                    {
+                        this.mThdDataBring = null;
+                    }
 
                     if (this.OnDisConnected != null)
                     {
