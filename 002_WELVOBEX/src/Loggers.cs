@@ -247,18 +247,22 @@ namespace WELVOBEX
             /// </summary>
             public void Close()
             {
-                try
+                // Takes the level methods' lock, so no line is written while the writer closes.
+                lock (thisLock)
                 {
-                    if (mLogger != null) //로그 클로징
+                    try
                     {
-                        // The end line is written before closing so it reaches the file. The
-                        // writer is not set to null, so a later Write fails and only prints a
-                        // stack trace.
-                        Write(eLevel.INFO, string.Format("End {0} Logger", LogTitle));
-                        mLogger.Close();
+                        if (mLogger != null) //로그 클로징
+                        {
+                            // The end line is written before closing so it reaches the file. The
+                            // writer is not set to null, so a later Write fails and only prints a
+                            // stack trace.
+                            Write(eLevel.INFO, string.Format("End {0} Logger", LogTitle));
+                            mLogger.Close();
+                        }
                     }
+                    catch (Exception e) { Console.WriteLine(e.StackTrace); }
                 }
-                catch (Exception e) { Console.WriteLine(e.StackTrace); }
             }
 
             /// <summary>
