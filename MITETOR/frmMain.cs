@@ -699,9 +699,7 @@ namespace MITETOR
 					{
 						if (!dr.IsNewRow)
 						{
-							string tmpString = "";
-
-							tmpString = Convert.ToString(dr.Cells[0].Value);
+							string tmpString = Convert.ToString(dr.Cells[0].Value);
 
 							// Writes columns 0 to 9 separated by commas, an empty cell as an empty
 							// field. Connection Information (column 10) is not saved, so an imported
@@ -850,7 +848,7 @@ namespace MITETOR
 					if (ipaddress.AddressFamily == AddressFamily.InterNetwork)
 					{
 						string ip = ipaddress.ToString();
-						ip = ip.Substring(0, ip.LastIndexOf(Convert.ToChar(".")) + 1) + "255";
+						ip = ip.Substring(0, ip.LastIndexOf('.') + 1) + "255";
 
 						try
 						{
@@ -1281,8 +1279,7 @@ namespace MITETOR
 		{
 			try
 			{
-				List<string> COMlist = new List<string>();
-				COMlist = SerialPort.GetPortNames().ToList<string>();
+				List<string> COMlist = SerialPort.GetPortNames().ToList<string>();
 
 				if (COMlist != null && COMlist.Count > 0)
 				{
@@ -1540,18 +1537,18 @@ namespace MITETOR
 				object[] Parameters = new object[]
 			    {
 			        cboSerialPortName.Text.Trim(),
-			        Convert.ToInt32(115200),
-			        (Parity)Enum.Parse(typeof(Parity), "None"),
-			        Convert.ToInt32(8),
+			        115200,
+			        Parity.None,
+			        8,
 			        new Serial.WrapStopBits(StopBits.One)
 			    };
 
 				string sParameters = string.Format(
 				    "{0}, {1}bps, {2}, {3}, {4}, ({5})",
 				    cboSerialPortName.Text.Trim(),
-				    Convert.ToInt32(115200),
+				    115200,
 				    "None",
-				    Convert.ToInt32(8),
+				    8,
 				    new Serial.WrapStopBits(StopBits.One),
 					"None");
 
@@ -1607,9 +1604,6 @@ namespace MITETOR
 					this._CommunicationConsole = null;
 				}
 
-				object[] Parameters = null;
-				string sParameters = string.Empty;
-
 				this._CommunicationConsole = new TCP();
 				this._CommunicationConsole.Type = "TCP";
 				this._CommunicationConsole.OnConnected += new Connected(_CommunicationConsole_OnConnected);
@@ -1619,24 +1613,24 @@ namespace MITETOR
 
 				// The last three values are the same numbers shown in the status text below: 512,
 				// 2048 and 50.
-				Parameters = new object[]
+				object[] Parameters = new object[]
 				{
 					txtEthernetAddr.Text.Trim(),
 					Convert.ToInt32(txtEthernetPort.Text),
 					"Client",
-					Convert.ToInt32(512),
-					Convert.ToInt32(2048),
-					Convert.ToInt32(50)
+					512,
+					2048,
+					50
 				};
 
-				sParameters = string.Format(
+				string sParameters = string.Format(
 					"TCP {0}, {1}, {2}, {3}, {4}, {5}",
 					txtEthernetAddr.Text.Trim(),
 					Convert.ToInt32(txtEthernetPort.Text),
 					"Client",
-					Convert.ToInt32(512),
-					Convert.ToInt32(2048),
-					Convert.ToInt32(50));
+					512,
+					2048,
+					50);
 
 				this._CommunicationConsole.LogFilename = "DeviceServerManager";
 
