@@ -37,7 +37,7 @@ namespace MITETOR.Tests
 	}
 
 	/// <summary>
-	/// The rules the jobs rest on: the status reply, the apply queue, the links and the logs.
+	/// The rules the features rest on: the status reply, the apply queue, the links and the logs.
 	/// </summary>
 	public class RuleTests
 	{

@@ -11,9 +11,9 @@ using Xunit;
 namespace MITETOR.Tests
 {
 	/// <summary>
-	/// One test a job, through the main window against the device stand-in.
+	/// One test a feature, through the main window against the device stand-in.
 	/// </summary>
-	public class JobTests
+	public class FeatureTests
 	{
 		private static string Today
 		{
