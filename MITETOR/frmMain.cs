@@ -83,7 +83,7 @@ namespace MITETOR
 
 		private System.Windows.Forms.ToolStripMenuItem S_MenuExit;
 
-		private System.Windows.Forms.ToolStripMenuItem M_MenuPort;
+		private System.Windows.Forms.ToolStripMenuItem M_MenuTool;
 
 		private System.Windows.Forms.ToolStripMenuItem S_MenuReboot;
 
@@ -1755,7 +1755,7 @@ namespace MITETOR
 			this.S_MenuSave = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.S_MenuExit = new System.Windows.Forms.ToolStripMenuItem();
-			this.M_MenuPort = new System.Windows.Forms.ToolStripMenuItem();
+			this.M_MenuTool = new System.Windows.Forms.ToolStripMenuItem();
 			this.S_MenuReboot = new System.Windows.Forms.ToolStripMenuItem();
 			this.M_MenuHelp = new System.Windows.Forms.ToolStripMenuItem();
 			this.S_MenuInfo = new System.Windows.Forms.ToolStripMenuItem();
@@ -1855,7 +1855,7 @@ namespace MITETOR
 			this.mnuMain.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mnuMain.BackgroundImage")));
 			this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.M_MenuFile,
-            this.M_MenuPort,
+            this.M_MenuTool,
             this.M_MenuHelp});
 			this.mnuMain.Location = new System.Drawing.Point(0, 0);
 			this.mnuMain.Name = "mnuMain";
@@ -1900,13 +1900,13 @@ namespace MITETOR
 			this.S_MenuExit.Size = new System.Drawing.Size(194, 22);
 			this.S_MenuExit.Text = "종료(&X)";
 			// 
-			// M_MenuPort
+			// M_MenuTool
 			// 
-			this.M_MenuPort.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.M_MenuTool.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.S_MenuReboot});
-			this.M_MenuPort.Name = "M_MenuPort";
-			this.M_MenuPort.Size = new System.Drawing.Size(57, 20);
-			this.M_MenuPort.Text = "도구(&T)";
+			this.M_MenuTool.Name = "M_MenuTool";
+			this.M_MenuTool.Size = new System.Drawing.Size(57, 20);
+			this.M_MenuTool.Text = "도구(&T)";
 			// 
 			// S_MenuReboot
 			// 
